@@ -8,6 +8,11 @@ public class gameoverone : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		rb = GetComponent<Rigidbody2D>();
+		GameEventManager.GameOver += GameOver;
+	}
+
+	void OnDestroy () {
+		GameEventManager.GameOver -= GameOver;
 	}
 	
 	// Update is called once per frame

@@ -28,6 +28,11 @@ public class runner : MonoBehaviour {
 		switchGravity = rb.GetComponent<SwitchGravity> ();
 		anim = GetComponent<Animator> ();
 		inverted = false;
+		GameEventManager.GameOver += GameOver;
+	}
+
+	void OnDestroy () {
+		GameEventManager.GameOver -= GameOver;
 	}
 
 	void GameOver(){
