@@ -52,7 +52,6 @@ namespace UnityEngine {
 		public T GetComponent<T> () {
 			return gameObject.GetComponent<T> ();
 		}
-
 	}
 
 	public class MonoBehaviour : Component {
