@@ -57,6 +57,7 @@ public class runner : MonoBehaviour {
                 rb.velocity = Vector2.up * jumpForce;
                 extraJump--;
                 anim.SetTrigger ("jump");
+                inverted = false;
             
             // With gravity flipped the upward velocity is overwritten so the jump pushes away from
             // the inverted floor.

@@ -75,6 +75,7 @@ public class GameTests : IDisposable {
 		Assert.Contains ("land=False", Run ("at 0 0", "vel 0 0"));
 		Assert.Contains ("land=False", Run ("portal", "space", "at 0 2"));
 		Assert.Contains ("land=True", Run ("vel 0 1"));
+		Assert.Contains ("land=False", Run ("at 0 0", "portal", "space"));
 	}
 
 	[Fact]
